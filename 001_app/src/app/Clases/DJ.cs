@@ -1,0 +1,18 @@
+namespace sellevo.Clases
+{
+    using sqlit=SQLite;
+    public class DJ
+    {
+        [sqlit.PrimaryKey]
+        public int id_DJ { get; set; }
+        public int id_proyecto { get; set; }
+        public string name_dj { get; set; }
+        public string details { get; set; }
+        public string url_fb { get; set; }
+        public string url_twitter { get; set; }
+        public string url_ig { get; set; }
+        public byte[] img { get; set; }
+        public string status { get; set; }
+        public string img_Uid { get; set; }
+    }
+}

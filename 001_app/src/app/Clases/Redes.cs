@@ -1,0 +1,18 @@
+namespace sellevo.Clases
+{
+    using sqlit=SQLite;
+    public class Redes
+    {
+        [sqlit.PrimaryKey]
+        public int id_redes { get; set; }
+        public int id_proyecto { get; set; }
+        public string ws_url { get; set; }
+        public string fb_url { get; set; }
+        public string fb_id { get; set; }
+        public string tw_url { get; set; }
+        public string tw_id { get; set; }
+        public string ig_url { get; set; }
+        public string ig_id { get; set; }
+        public string Uid { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+using sellevo.Droid;
+
+namespace sellevo.Droid
+{
+    public class CloseApplication : ICloseApplication
+    {
+        public void SetCloseApplication()
+        {
+        }
+    }
+}
