@@ -11,6 +11,17 @@ namespace sellevo
 {
     public partial class MainPage : ContentPage
     {
+        async void OnTapGestureRecognizerTappedPlay(object sender, EventArgs args)
+        {
+            await lblPlayMenu.RotateYTo(-90, 200, Easing.SpringIn);
+            lblPlayMenu.IsVisible = false;
+
+            lblPauseMenu.IsVisible = true;
+            await lblPauseMenu.RotateYTo(0, 200, Easing.SpringOut);
+
+            DependencyService.Get<IAudio>().Play_Pause();
+        }
+
         async void OnTapGestureRecognizerTappedPause(object sender, EventArgs args)
         {
             await lblPauseMenu.RotateYTo(-90, 200, Easing.SpringIn);

@@ -110,7 +110,7 @@ namespace sellevo
     /// </summary>
     private void TapLineUpMenu_Tapped(object sender, EventArgs e)
     {
-      listview1.ItemsSource = App.Database.GetListLineUp();
+      listview1.ItemsSource = App.Database.GetAllLineUp((int)DateTime.Now.DayOfWeek + 1);
       gridMenu.IsVisible = false;
       gridLineUp.IsVisible = true;
     }
@@ -119,7 +119,7 @@ namespace sellevo
     /// </summary>
     private void TapDJsMenu_Tapped(object sender, EventArgs e)
     {
-      listviewDJs.ItemsSource = App.Database.GetDjActivos();
+      listviewDJs.ItemsSource = App.Database.GetAllDJs();
       gridMenu.IsVisible = false;
       gridDJs.IsVisible = true;
 
@@ -171,7 +171,7 @@ namespace sellevo
     /// </summary>
     void TapMONTLineUp_Tapped(object sender, EventArgs e)
     {
-      listview1.ItemsSource = App.Database.GetMonLineUp();
+      listview1.ItemsSource = App.Database.GetAllLineUp(2);
       //--------------------------------------//
       GridMONLineUp.BackgroundColor = Color.FromHex("#0B6888");
       lblMonLineUpActive.IsVisible = true;
@@ -208,7 +208,7 @@ namespace sellevo
     /// </summary>
     void TapTUELineUp_Tapped(object sender, EventArgs e)
     {
-      listview1.ItemsSource = App.Database.GetTueLineUp();
+      listview1.ItemsSource = App.Database.GetAllLineUp(3);
       //--------------------------------------//
       GridMONLineUp.BackgroundColor = Color.FromHex("#198B83");
       lblMonLineUpActive.IsVisible = false;
@@ -245,7 +245,7 @@ namespace sellevo
     /// </summary>
     void TapDOMLineUp_Tapped(object sender, EventArgs e)
     {
-      listview1.ItemsSource = App.Database.GetSunLineUp();
+      listview1.ItemsSource = App.Database.GetAllLineUp(1);
       //--------------------------------------//
       GridMONLineUp.BackgroundColor = Color.FromHex("#198B83");
       lblMonLineUpActive.IsVisible = false;
@@ -282,7 +282,7 @@ namespace sellevo
     /// </summary>
     void TapWEDLineUp_Tapped(object sender, EventArgs e)
     {
-      listview1.ItemsSource = App.Database.GetWedLineUp();
+      listview1.ItemsSource = App.Database.GetAllLineUp(4);
       //--------------------------------------//
       GridMONLineUp.BackgroundColor = Color.FromHex("#198B83");
       lblMonLineUpActive.IsVisible = false;
@@ -319,7 +319,7 @@ namespace sellevo
     /// </summary>
     void TapTHULineUp_Tapped(object sender, EventArgs e)
     {
-      listview1.ItemsSource = App.Database.GetThuLineUp();
+      listview1.ItemsSource = App.Database.GetAllLineUp(5);
       //--------------------------------------//
       GridMONLineUp.BackgroundColor = Color.FromHex("#198B83");
       lblMonLineUpActive.IsVisible = false;
@@ -356,7 +356,7 @@ namespace sellevo
     /// </summary>
     void TapVIELineUp_Tapped(object sender, EventArgs e)
     {
-      listview1.ItemsSource = App.Database.GetFriLineUp();
+      listview1.ItemsSource = App.Database.GetAllLineUp(6);
       //--------------------------------------//
       GridMONLineUp.BackgroundColor = Color.FromHex("#198B83");
       lblMonLineUpActive.IsVisible = false;
@@ -393,7 +393,7 @@ namespace sellevo
     /// </summary>
     void TapSATLineUp_Tapped(object sender, EventArgs e)
     {
-      listview1.ItemsSource = App.Database.GetSatLineUp();
+      listview1.ItemsSource = App.Database.GetAllLineUp(7);
       //--------------------------------------//
       GridMONLineUp.BackgroundColor = Color.FromHex("#198B83");
       lblMonLineUpActive.IsVisible = false;
