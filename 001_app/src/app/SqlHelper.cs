@@ -101,7 +101,6 @@ namespace sellevo
                         palns.details = item.details;
                         palns.time = item.time;
                         palns.line_no = item.line_no;
-                        palns.img_Uid = item.img_Uid;
                         database.Update(palns);
                     }
                     if (GetLineUpUpdateImage(item))

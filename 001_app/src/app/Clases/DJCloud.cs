@@ -18,7 +18,7 @@ namespace sellevo.Clases
         public string url_ig { get; set; }
         public string url_img
         {
-            get { return "http://203.0.113.10/sellevo/Imagenes/" + _url; }
+            get { return App.Servidor + "Imagenes/" + _url; }
             set { _url = value; }
         }
         public string status { get; set; }

@@ -23,7 +23,7 @@ namespace sellevo.Clases
         /// </summary>
         public string url_img
         {
-            get { return "http://203.0.113.10/sellevo/Imagenes/" + _url; }
+            get { return App.Servidor + "Imagenes/" + _url; }
             set { _url = value; }
         }
 
