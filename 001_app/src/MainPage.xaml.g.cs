@@ -50,6 +50,7 @@ namespace sellevo
 
             gridAbout = Pagina(fondo, lblHamburguerMenu2 = Etiqueta("\uF0C9", OnTapGestureRecognizerTappedHamburguer));
             gridAbout.RotationY = 90;
+            gridAbout.Opacity = 1;
             gridAbout.Children.Add(LblAboutUs = new Label());
 
             gridLineUp = Pagina(fondo, lblHamburguerMenu3 = Etiqueta("\uF0C9", OnTapGestureRecognizerTappedHamburguer));
@@ -153,9 +154,9 @@ namespace sellevo
             var tap = new TapGestureRecognizer();
             tap.Tapped += tocar;
             pestana.GestureRecognizers.Add(tap);
+            pestana.Children.Add(marca = new Grid { IsVisible = false, BackgroundColor = Color.White });
             pestana.Children.Add(inactiva = new Label { Text = texto, TextColor = Color.White });
             pestana.Children.Add(activa = new Label { Text = texto, TextColor = Color.White, FontAttributes = FontAttributes.Bold, IsVisible = false });
-            pestana.Children.Add(marca = new Grid { IsVisible = false, BackgroundColor = Color.White });
             return pestana;
         }
 

@@ -7,6 +7,7 @@ namespace sellevo.Droid
     {
         public void SetCloseApplication()
         {
+            ((Android.App.Activity)Forms.Context).FinishAffinity();
         }
     }
 }
