@@ -26,7 +26,7 @@ namespace sellevo.Tests
             Lanzar(true);
             Esperar(() => App.Database.GetAllDJs().Count(d => d.img != null) == 2
                 && App.Database.GetAllLineUp(2).Count(l => l.img != null) == 2
-                && App.Database.GetAllLineUp(6).Count == 1);
+                && App.Database.GetAllLineUp(6).Count == 1 && App.Database.GetShareInfo() == "share-1");
             Assert.Equal(new[] { "Madrugada", "Café con Música" }, App.Database.GetAllLineUp(2).Select(l => l.show));
             Assert.Equal("Viernes de Fiesta", App.Database.GetAllLineUp(6).Single().show);
             Assert.Equal(Imagen("show2.png"), App.Database.GetLineUp(2).img);

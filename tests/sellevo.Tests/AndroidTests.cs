@@ -1,0 +1,149 @@
+using System.Linq;
+using Android;
+using Android.Content;
+using Android.Views;
+using Plugin.Connectivity;
+using sellevo.Clases;
+using sellevo.Stubs;
+using Xamarin.Forms;
+using Xunit;
+using static sellevo.Tests.Telefono;
+
+namespace sellevo.Tests
+{
+    public class AndroidTests
+    {
+        // Otro enlace de la emisora: lo que suena se detiene para que el próximo play lo abra.
+        static string Stream(string nombre)
+        {
+            var url = Servidor.Direccion + nombre;
+            DependencyService.Get<IAudio>().Stop(true);
+            Dispositivo.Sucesos.Clear();
+            App.Database.InsertarLinkEmisora(new LinkEmisora { id_proyecto = "1", url_radio = url });
+            return url;
+        }
+
+        static string[] Sucesos()
+        {
+            lock (Dispositivo.Sucesos)
+                return Dispositivo.Sucesos.ToArray();
+        }
+
+        static void Tecla(Keycode tecla, KeyEventActions accion = KeyEventActions.Down) =>
+            Android.App.Application.Context.SendBroadcast(new Intent(Intent.ActionMediaButton).PutExtra(Intent.ExtraKeyEvent, new KeyEvent(accion, tecla)));
+
+        [Fact]
+        public void PlayYPausaLlevanElStreamYAppPlayingLosSigue()
+        {
+            var pagina = Lanzar(false);
+            var url = Stream("stream.wav");
+
+            Tocar(pagina, "lblPlayMenu");
+            Esperar(() => Sucedio("reproductor: sonando " + url) && App._Playing);
+            Assert.NotNull(Pantalla.Buscar(pagina, "lblPauseMenu"));
+
+            Tocar(pagina, "lblPauseMenu");
+            Esperar(() => Sucedio("reproductor: en pausa") && !App._Playing);
+            Assert.NotNull(Pantalla.Buscar(pagina, "lblPlayMenu"));
+        }
+
+        [Fact]
+        public void CuandoVuelveLaConexionMientrasSuenaElStreamSeReabre()
+        {
+            var pagina = Lanzar(false);
+            var url = Stream("stream.wav");
+            Tocar(pagina, "lblPlayMenu");
+            Esperar(() => Sucedio("reproductor: sonando " + url));
+
+            Dispositivo.Sucesos.Clear();
+            CrossConnectivity.Current.Simulate(false);
+            Assert.Empty(Sucesos());
+            CrossConnectivity.Current.Simulate(true);
+            Esperar(() => Sucedio("reproductor: sonando " + url) && App._Playing);
+            Assert.Equal("reproductor: detenido", Sucesos().First());
+
+            DependencyService.Get<IAudio>().Stop(true);
+            Dispositivo.Sucesos.Clear();
+        }
+
+        [Fact]
+        public void UnStreamQueNoSeAlcanzaDejaDeSonar()
+        {
+            var pagina = Lanzar(false);
+            var url = Stream("no-existe.wav");
+
+            Tocar(pagina, "lblPlayMenu");
+            Esperar(() => Sucedio("reproductor: no se puede abrir " + url) && !App._Playing);
+            Assert.DoesNotContain(Sucesos(), s => s.StartsWith("reproductor: sonando"));
+        }
+
+        [Fact]
+        public void SalirDetieneElStreamYCierraLaApp()
+        {
+            var pagina = Lanzar(false);
+            Stream("stream.wav");
+            Tocar(pagina, "lblPlayMenu");
+            Esperar(() => App._Playing);
+
+            Tocar(pagina, "lblHamburguerMenu");
+            Tocar(pagina, "Salir");
+            Assert.Equal(new[] { "reproductor: detenido", "la aplicación se cierra" }, Sucesos().Skip(Sucesos().Length - 2));
+            Assert.False(App._Playing);
+            Assert.True(Dispositivo.Cerrada);
+        }
+
+        [Fact]
+        public void CompartirAbreLaHojaConTituloTextoYEnlace()
+        {
+            App.Database.InsertarShareInfo(new ShareInfo { header = "Radio", content = "Escúchanos", link_android = "https://play.example/app", img_Uid = System.Guid.NewGuid().ToString() });
+            var pagina = Lanzar(false);
+
+            Tocar(pagina, "lblHamburguerMenu");
+            Tocar(pagina, "Compartir");
+            Assert.Equal(new[] { "compartir: Radio | Escúchanos | https://play.example/app" }, Sucesos());
+        }
+
+        [Fact]
+        public void LasRedesAbrenSuAppInstaladaOSinElla()
+        {
+            App.Database.InsertarRedes(new Redes { ws_url = "+15555550199", fb_url = "https://facebook.com/r", ig_url = "https://www.instagram.com/r", tw_url = "https://twitter.com/r", tw_id = "42", Uid = System.Guid.NewGuid().ToString() });
+            var iconos = new[] { "lblWhatsApp", "lblFacebook", "lblInstagram", "lblTwitter" };
+
+            var pagina = Lanzar(false, "com.whatsapp", "com.facebook.katana", "com.instagram.android", "com.twitter.android");
+            foreach (var icono in iconos)
+                Tocar(pagina, icono);
+            Assert.Equal(new[]
+            {
+                "com.whatsapp abre http://api.whatsapp.com/send?phone=+15555550199&text=",
+                "com.facebook.katana abre fb://facewebmodal/f?href=https://facebook.com/r",
+                "com.instagram.android abre https://www.instagram.com/r",
+                "com.twitter.android abre twitter://user?user_id=42"
+            }, Sucesos());
+
+            pagina = Lanzar(false);
+            foreach (var icono in iconos)
+                Tocar(pagina, icono);
+            Assert.Equal(new[]
+            {
+                "navegador abre https://facebook.com/r",
+                "navegador abre https://www.instagram.com/r",
+                "navegador abre https://twitter.com/r"
+            }, Sucesos());
+        }
+
+        [Fact]
+        public void LasTeclasDelAuricularLleganAlServicio()
+        {
+            Lanzar(false);
+            var url = Stream("stream.wav");
+
+            Tecla(Keycode.Headsethook);
+            Esperar(() => Sucedio("reproductor: sonando " + url));
+            Tecla(Keycode.MediaPlayPause, KeyEventActions.Up);
+            Tecla(Keycode.MediaPlayPause);
+            Esperar(() => Sucedio("reproductor: en pausa"));
+            Tecla(Keycode.MediaStop);
+            Assert.Equal(new[] { "reproductor: sonando " + url, "reproductor: en pausa", "reproductor: detenido" }, Sucesos());
+        }
+    }
+}
