@@ -17,13 +17,7 @@ namespace Android.App
 
         internal void Create() => OnCreate(null);
 
-        public bool IsFinishing { get; private set; }
-
-        public void FinishAffinity()
-        {
-            IsFinishing = true;
-            Dispositivo.Cerrar(this);
-        }
+        public void FinishAffinity() => Dispositivo.Cerrar();
     }
 
     public enum StartCommandResult { NotSticky = 2, Sticky = 1 }

@@ -27,9 +27,7 @@ namespace Android.Content
 
     public sealed class ComponentName : Java.Lang.Object
     {
-        public ComponentName(Context pkg, Type cls) { ClassName = cls.FullName; }
-
-        public string ClassName { get; }
+        public ComponentName(Context pkg, Type cls) { }
     }
 
     public interface IServiceConnection

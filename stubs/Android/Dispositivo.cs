@@ -84,7 +84,7 @@ namespace Android
                 ((BroadcastReceiver)Activator.CreateInstance(tipo)).OnReceive(contexto, intent);
         }
 
-        internal static void Cerrar(Activity actividad)
+        internal static void Cerrar()
         {
             Cerrada = true;
             Anotar("la aplicación se cierra");

@@ -21,11 +21,11 @@ namespace sellevo.Droid.Services
     public class MediaPlayerService : Service
     {
         //Estados de la reproducción, como los de PlaybackStateCompat
-        public const int StateStopped = 1;
-        public const int StatePaused = 2;
-        public const int StatePlaying = 3;
-        public const int StateBuffering = 6;
-        public const int StateError = 7;
+        const int StateStopped = 1;
+        const int StatePaused = 2;
+        const int StatePlaying = 3;
+        const int StateBuffering = 6;
+        const int StateError = 7;
 
         public MediaPlayer mediaPlayer;
         public MediaControllerCompat mediaControllerCompat;
