@@ -29,6 +29,8 @@ namespace Android.App
     {
         public virtual void OnCreate() { }
 
+        public virtual void OnDestroy() { }
+
         public abstract IBinder OnBind(Intent intent);
 
         public virtual StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.Sticky;

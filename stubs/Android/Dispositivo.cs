@@ -63,9 +63,8 @@ namespace Android
 
         internal static ComponentName Iniciar(Intent intent)
         {
-            var tipo = intent.Component ?? Filtrado(typeof(ServiceAttribute), intent.Action).FirstOrDefault();
-            if (tipo == null)
-                return null;
+            // Desde Android 5 un servicio se inicia solo con un intent explícito.
+            var tipo = intent.Component ?? throw new ArgumentException("Service Intent must be explicit: " + intent.Action);
             var servicio = Servicio(tipo);
             servicio.OnStartCommand(intent, 0, 1);
             return new ComponentName(servicio, tipo);

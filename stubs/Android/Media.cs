@@ -76,6 +76,12 @@ namespace Android.Media
             Dispositivo.Anotar("reproductor: detenido");
         }
 
+        public void Release()
+        {
+            Reset();
+            Dispositivo.Anotar("reproductor: liberado");
+        }
+
         public void Reset()
         {
             Interlocked.Increment(ref turno);
@@ -130,6 +136,8 @@ namespace Android.Support.V4.Media.Session
         internal MediaMetadataCompat Metadata { get; private set; }
 
         public void SetMetadata(MediaMetadataCompat metadata) => Metadata = metadata;
+
+        public void Release() => Metadata = null;
     }
 
     public sealed class MediaControllerCompat : Java.Lang.Object

@@ -1,9 +1,11 @@
 using System.Linq;
 using Android;
+using Android.App;
 using Android.Content;
 using Android.Views;
 using Plugin.Connectivity;
 using sellevo.Clases;
+using sellevo.Droid.Services;
 using sellevo.Stubs;
 using Xamarin.Forms;
 using Xunit;
@@ -144,6 +146,21 @@ namespace sellevo.Tests
             Esperar(() => Sucedio("reproductor: en pausa"));
             Tecla(Keycode.MediaStop);
             Assert.Equal(new[] { "reproductor: sonando " + url, "reproductor: en pausa", "reproductor: detenido" }, Sucesos());
+        }
+
+        [Fact]
+        public void ElServicioQueElSistemaReiniciaSinIntentSigueYAlDestruirseLiberaElReproductor()
+        {
+            Lanzar(false);
+            var url = Stream("stream.wav");
+            var servicio = new MediaPlayerService();
+            servicio.OnCreate();
+            Assert.Equal(StartCommandResult.Sticky, servicio.OnStartCommand(null, 0, 1));
+
+            servicio.Play();
+            Esperar(() => Sucedio("reproductor: sonando " + url));
+            servicio.OnDestroy();
+            Assert.Equal("reproductor: liberado", Sucesos().Last());
         }
     }
 }

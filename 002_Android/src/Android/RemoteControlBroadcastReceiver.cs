@@ -62,7 +62,8 @@ namespace sellevo.Droid
                     return;
             }
 
-            Intent pauseIntent = new Intent(_action);
+            Intent pauseIntent = new Intent(context, typeof(Services.MediaPlayerService));
+            pauseIntent.SetAction(_action);
             context.StartService(pauseIntent);
         }
     }

@@ -45,6 +45,17 @@ namespace sellevo.Droid.Services
             mediaControllerCompat = new MediaControllerCompat(ApplicationContext, mediaSessionCompat);
         }
 
+        public override void OnDestroy()
+        {
+            if (mediaPlayer != null)
+            {
+                mediaPlayer.Release();
+                mediaPlayer = null;
+            }
+            mediaSessionCompat.Release();
+            base.OnDestroy();
+        }
+
         public override IBinder OnBind(Intent intent)
         {
             return new MediaPlayerServiceBinder(this);
@@ -52,7 +63,7 @@ namespace sellevo.Droid.Services
 
         public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
         {
-            switch (intent.Action)
+            switch (intent?.Action)
             {
                 case Constants.ACTION_PLAY:
                     Play();
