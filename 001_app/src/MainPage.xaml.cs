@@ -114,6 +114,7 @@ namespace sellevo
                 await lblHamburguerMenu3.RotateTo(0, 0);
 
                 await gridLineUp.FadeTo(1, 100, Easing.SinInOut);
+                await gridLineUp.RotateYTo(0, 200);
             }
             if (gridAbout.IsVisible == true)
             {
@@ -160,6 +161,7 @@ namespace sellevo
                 await lblHamburguerMenu4.RotateTo(0, 0);
 
                 await gridDJs.FadeTo(1, 100, Easing.SinInOut);
+                await gridDJs.RotateYTo(0, 200);
             }
 
             if (gridSocials.IsVisible == true)

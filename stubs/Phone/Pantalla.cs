@@ -16,7 +16,7 @@ namespace sellevo.Stubs
 
         static IEnumerable<(Element, int)> Recorrer(Element elemento, int nivel)
         {
-            if (elemento is VisualElement vista && (!vista.IsVisible || vista.Opacity <= 0 || FueraDePantalla(vista)))
+            if (elemento is VisualElement vista && (!vista.IsVisible || vista.Opacity <= 0 || DeCanto(vista) || FueraDePantalla(vista)))
                 yield break;
             yield return (elemento, nivel);
             IEnumerable<Element> hijos = elemento switch
@@ -34,7 +34,10 @@ namespace sellevo.Stubs
         }
 
         // Una vista opaca a pantalla completa tapa a las que están debajo en la misma celda.
-        static bool Cubre(View vista) => vista.IsVisible && vista.Opacity >= 1 && vista.BackgroundColor.A >= 1 && vista.WidthRequest < 0;
+        static bool Cubre(View vista) => vista.IsVisible && vista.Opacity >= 1 && !DeCanto(vista) && vista.BackgroundColor.A >= 1 && vista.WidthRequest < 0;
+
+        // Girada 90 grados sobre el eje Y, una vista queda de canto y no se ve.
+        static bool DeCanto(VisualElement vista) => Math.Abs(vista.RotationY) % 180 == 90;
 
         static bool FueraDePantalla(VisualElement vista) =>
             vista is View v && v.WidthRequest > 0 && v.Margin.Left + v.TranslationX + v.WidthRequest <= 0;

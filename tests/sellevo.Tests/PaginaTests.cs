@@ -69,6 +69,11 @@ namespace sellevo.Tests
             Assert.Equal(new[] { "Mañana", "Tarde" }, shows());
             Assert.True(Campo<Label>(pagina, "lbl" + new[] { "Sun", "Mon", "Tue", "Wed", "Thu", "Fri", "Sat" }[hoy - 1] + "LineUpActive").IsVisible);
 
+            Tocar(pagina, "lblHamburguerMenu3");
+            Tocar(pagina, "Redes Sociales");
+            Tocar(pagina, "lblHamburguerSocials");
+            Tocar(pagina, "Line Up");
+
             Tocar(pagina, Dias[vacio - 1]);
             Assert.Empty(shows());
             Tocar(pagina, Dias[manana - 1]);
@@ -101,6 +106,12 @@ namespace sellevo.Tests
             Tocar(pagina, "DJs");
             var pantalla = Pantalla.Texto(pagina);
             Assert.Matches(@"1\.\s+\[imagen 2 bytes\]\s+lblgotoLineUp: DJ Uno\s+Salsa\s+2\.\s+\[imagen 3 bytes\]\s+lblgotoLineUp: DJ Dos\s+Rock", pantalla);
+
+            Tocar(pagina, "lblHamburguerMenu4");
+            Tocar(pagina, "Line Up");
+            Tocar(pagina, "lblHamburguerMenu3");
+            Tocar(pagina, "DJs");
+            Assert.Contains("lblgotoLineUp: DJ Uno", Pantalla.Texto(pagina));
         }
 
         [Fact]

@@ -82,6 +82,38 @@ namespace sellevo.Tests
         }
 
         [Fact]
+        public void SinSuImagenElShowYElDJSeGuardanYLaImagenLlegaEnLaSiguienteCarga()
+        {
+            Limpiar();
+            var item = new LineUpCloud { id_LineUp = 9, day = "4", line_no = 1, show = "Uno", url_img = "no-existe.png", status = "1", img_Uid = "u1" };
+            var dj = new DJCloud { id_DJ = 9, name_dj = "Uno", url_img = "no-existe.png", status = "1", img_Uid = "d1" };
+            App.Database.InsertarLineUp(item);
+            App.Database.InsertarDJ(dj);
+            App.Database.InsertarDJ(dj);
+            Esperar(() => App.Database.GetLineUp(9) != null && App.Database.GetDJ(9) != null);
+            Thread.Sleep(300);
+            Assert.Null(App.Database.GetLineUp(9).img);
+            Assert.Single(App.Database.GetAllDJs());
+
+            item.url_img = "show1.png";
+            dj.url_img = "dj1.png";
+            App.Database.InsertarLineUp(item);
+            App.Database.InsertarDJ(dj);
+            Esperar(() => App.Database.GetLineUp(9).img != null && App.Database.GetDJ(9).img != null);
+            Assert.Equal(Imagen("show1.png"), App.Database.GetLineUp(9).img);
+            Assert.Equal(Imagen("dj1.png"), App.Database.GetDJ(9).img);
+
+            item.img_Uid = "u2";
+            dj.img_Uid = "d2";
+            item.url_img = dj.url_img = "no-existe.png";
+            App.Database.InsertarLineUp(item);
+            App.Database.InsertarDJ(dj);
+            Thread.Sleep(300);
+            Assert.Equal(Imagen("show1.png"), App.Database.GetLineUp(9).img);
+            Assert.Equal(Imagen("dj1.png"), App.Database.GetDJ(9).img);
+        }
+
+        [Fact]
         public void LasTablasDeUnSoloRegistroGuardanElQueTienenOLoReemplazan()
         {
             var uid = Guid.NewGuid().ToString();

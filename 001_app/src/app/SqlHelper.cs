@@ -122,12 +122,20 @@ namespace sellevo
             var imageBytes = new WebClient();
             imageBytes.DownloadDataCompleted += (s, e) =>
             {
+                //sin la imagen nueva se queda la guardada
+                if (e.Error != null)
+                {
+                    return;
+                }
                 var bytes = new byte[e.Result.Length];
                 bytes = e.Result;
-                var palns = GetLineUp(item.id_LineUp);
-                palns.img = bytes;
-                palns.img_Uid = item.img_Uid;
-                database.Update(palns);
+                lock (locker)
+                {
+                    var palns = GetLineUp(item.id_LineUp);
+                    palns.img = bytes;
+                    palns.img_Uid = item.img_Uid;
+                    database.Update(palns);
+                }
             };
             var url = new Uri(URL);
             imageBytes.DownloadDataAsync(url);
@@ -214,8 +222,8 @@ namespace sellevo
                 var imageBytes = new WebClient();
                 imageBytes.DownloadDataCompleted += (s, e) =>
                 {
-                    var bytes = new byte[e.Result.Length];
-                    bytes = e.Result;
+                    //sin la imagen se guarda el LineUp, y la imagen se pide de nuevo en la siguiente carga
+                    var bytes = e.Error == null ? e.Result : null;
                     var palns = new LineUp();
                     palns.id_LineUp = item.id_LineUp;
                     palns.id_proyecto = item.id_proyecto;
@@ -227,8 +235,11 @@ namespace sellevo
                     palns.line_no = item.line_no;
                     palns.img = bytes;
                     palns.status = item.status;
-                    palns.img_Uid = item.img_Uid;
-                    database.Insert(palns);
+                    palns.img_Uid = bytes == null ? null : item.img_Uid;
+                    lock (locker)
+                    {
+                        database.InsertOrReplace(palns);
+                    }
                 };
                 var url = new Uri(URL);
                 imageBytes.DownloadDataAsync(url);
@@ -342,8 +353,8 @@ namespace sellevo
             var imageBytes = new WebClient();
             imageBytes.DownloadDataCompleted += (s, e) =>
             {
-                var bytes = new byte[e.Result.Length];
-                bytes = e.Result;
+                //sin la imagen se guarda el DJ, y la imagen se pide de nuevo en la siguiente carga
+                var bytes = e.Error == null ? e.Result : null;
                 var dj = new DJ();
                 dj.id_DJ = item.id_DJ;
                 dj.id_proyecto = item.id_proyecto;
@@ -354,8 +365,11 @@ namespace sellevo
                 dj.url_ig = item.url_ig;
                 dj.img = bytes;
                 dj.status = item.status;
-                dj.img_Uid = item.img_Uid;
-                database.Insert(dj);
+                dj.img_Uid = bytes == null ? null : item.img_Uid;
+                lock (locker)
+                {
+                    database.InsertOrReplace(dj);
+                }
             };
             var url = new Uri(URL);
             imageBytes.DownloadDataAsync(url);
@@ -366,12 +380,20 @@ namespace sellevo
             var imageBytes = new WebClient();
             imageBytes.DownloadDataCompleted += (s, e) =>
             {
+                //sin la imagen nueva se queda la guardada
+                if (e.Error != null)
+                {
+                    return;
+                }
                 var bytes = new byte[e.Result.Length];
                 bytes = e.Result;
-                var dj = GetDJ(item.id_DJ);
-                dj.img = bytes;
-                dj.img_Uid = item.img_Uid;
-                database.Update(dj);
+                lock (locker)
+                {
+                    var dj = GetDJ(item.id_DJ);
+                    dj.img = bytes;
+                    dj.img_Uid = item.img_Uid;
+                    database.Update(dj);
+                }
             };
             var url = new Uri(URL);
             imageBytes.DownloadDataAsync(url);
