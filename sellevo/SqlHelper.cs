@@ -1,4 +1,4 @@
-using sqlit=SQLite;
+using SQLite;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +11,7 @@ namespace sellevo
 {
     public class SqlHelper
     {
-        private sqlit.SQLiteConnection database;
+        private SQLiteConnection database;
         static object locker = new object();
 
         public SqlHelper()
@@ -25,12 +25,12 @@ namespace sellevo
             database.CreateTable<ShareInfo>();
         }
 
-        public sqlit.SQLiteConnection GetConnection()
+        public SQLiteConnection GetConnection()
         {
             var sqliteFilename = "info.db3";
             string documentspath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             string libraryPath = PortablePath.Combine(documentspath, sqliteFilename);
-            return new sqlit.SQLiteConnection(libraryPath);
+            return new SQLiteConnection(libraryPath);
         }
 
         public bool GetLinkExists()

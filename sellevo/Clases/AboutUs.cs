@@ -1,9 +1,9 @@
 namespace sellevo.Clases
 {
-    using sqlit=SQLite;
+    using SQLite;
     public class AboutUs
     {
-        [sqlit.PrimaryKey]
+        [PrimaryKey]
         public int id_proyecto { get; set; }
         public string about_us { get; set; }
         public string Uid { get; set; }

@@ -1,9 +1,9 @@
 namespace sellevo.Clases
 {
-    using sqlit=SQLite;
+    using SQLite;
     public class DJ
     {
-        [sqlit.PrimaryKey]
+        [PrimaryKey]
         public int id_DJ { get; set; }
         public int id_proyecto { get; set; }
         public string name_dj { get; set; }

@@ -1,9 +1,9 @@
 namespace sellevo.Clases
 {
-    using sqlit = SQLite;
+    using SQLite;
     public class LineUp
     {
-        [sqlit.PrimaryKey]
+        [PrimaryKey]
         public int id_LineUp { get; set; }
         public int line_no { get; set; }
         public int id_proyecto { get; set; }

@@ -1,9 +1,9 @@
 namespace sellevo.Clases
 {
-    using sqlit=SQLite;
+    using SQLite;
     public class Redes
     {
-        [sqlit.PrimaryKey]
+        [PrimaryKey]
         public int id_redes { get; set; }
         public int id_proyecto { get; set; }
         public string ws_url { get; set; }

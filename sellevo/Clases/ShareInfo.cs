@@ -1,9 +1,9 @@
 namespace sellevo.Clases
 {
-    using sqlit = SQLite;
+    using SQLite;
     public class ShareInfo
     {
-        [sqlit.PrimaryKey]
+        [PrimaryKey]
         public int id_Info { get; set; }
         public int id_proyecto { get; set; }
         public string header { get; set; }
