@@ -7,7 +7,7 @@ namespace sellevo
 {
 	public partial class MainPage : ContentPage
 	{
-		private sealed partial class ar
+		private sealed partial class LineUpTemplate
 		{
 			internal object LoadDataTemplate()
 			{

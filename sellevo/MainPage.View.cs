@@ -28,7 +28,7 @@ namespace sellevo
         ListView listview1, listviewDJs;
         WebView webview1;
 
-        private sealed partial class ar
+        private sealed partial class LineUpTemplate
         {
             internal MainPage root;
         }
@@ -55,15 +55,15 @@ namespace sellevo
 
             gridLineUp = Pagina(fondo, lblHamburguerMenu3 = Etiqueta("\uF0C9", OnTapGestureRecognizerTappedHamburguer));
             var dias = new StackLayout();
-            dias.Children.Add(Dia("DOM", OnTapGestureRecognizerBtn1, out GridSunLineUp, out lblSunLineUpActive, out lblSunLineUpInactive));
-            dias.Children.Add(Dia("LUN", OnTapGestureRecognizerBtn2, out GridMONLineUp, out lblMonLineUpActive, out lblMonLineUpInactive));
-            dias.Children.Add(Dia("MAR", OnTapGestureRecognizerBtn3, out GridTUELineUp, out lblTueLineUpActive, out lblTueLineUpInactive));
-            dias.Children.Add(Dia("MIE", OnTapGestureRecognizerBtn4, out GridWEDLineUp, out lblWedLineUpActive, out lblWedLineUpInactive));
-            dias.Children.Add(Dia("JUE", OnTapGestureRecognizerBtn5, out GridTHULineUp, out lblThuLineUpActive, out lblThuLineUpInactive));
-            dias.Children.Add(Dia("VIE", OnTapGestureRecognizerBtn6, out GridFRILineUp, out lblFriLineUpActive, out lblFriLineUpInactive));
-            dias.Children.Add(Dia("SAB", OnTapGestureRecognizerBtn7, out GridSATLineUp, out lblSatLineUpActive, out lblSatLineUpInactive));
+            dias.Children.Add(Pestana("DOM", OnTapGestureRecognizerBtn1, out GridSunLineUp, out lblSunLineUpActive, out lblSunLineUpInactive));
+            dias.Children.Add(Pestana("LUN", OnTapGestureRecognizerBtn2, out GridMONLineUp, out lblMonLineUpActive, out lblMonLineUpInactive));
+            dias.Children.Add(Pestana("MAR", OnTapGestureRecognizerBtn3, out GridTUELineUp, out lblTueLineUpActive, out lblTueLineUpInactive));
+            dias.Children.Add(Pestana("MIE", OnTapGestureRecognizerBtn4, out GridWEDLineUp, out lblWedLineUpActive, out lblWedLineUpInactive));
+            dias.Children.Add(Pestana("JUE", OnTapGestureRecognizerBtn5, out GridTHULineUp, out lblThuLineUpActive, out lblThuLineUpInactive));
+            dias.Children.Add(Pestana("VIE", OnTapGestureRecognizerBtn6, out GridFRILineUp, out lblFriLineUpActive, out lblFriLineUpInactive));
+            dias.Children.Add(Pestana("SAB", OnTapGestureRecognizerBtn7, out GridSATLineUp, out lblSatLineUpActive, out lblSatLineUpInactive));
             gridLineUp.Children.Add(dias);
-            listview1 = new ListView { ItemTemplate = new DataTemplate(new ar { root = this }.LoadDataTemplate) };
+            listview1 = new ListView { ItemTemplate = new DataTemplate(new LineUpTemplate { root = this }.LoadDataTemplate) };
             listview1.ItemSelected += listview1SelectedItem;
             gridLineUp.Children.Add(listview1);
 
@@ -79,9 +79,9 @@ namespace sellevo
 
             gridSocials = Pagina(fondo, Etiqueta("\uF0C9", OnTapGestureRecognizerTappedHamburguer, "lblHamburguerSocials"));
             var redes = new StackLayout();
-            redes.Children.Add(Dia("Facebook", OnTapGestureRecognizerBtnFacebook, out GridFacebookLineUp, out lblFacebookLineUpActive, out lblFacebookLineUpInactive));
-            redes.Children.Add(Dia("Instagram", OnTapGestureRecognizerBtnInstagram, out GridInstagramLineUp, out lblInstagramLineUpActive, out lblInstagramLineUpInactive));
-            redes.Children.Add(Dia("Twitter", OnTapGestureRecognizerBtnTwitter, out GridTwitterLineUp, out lblTwitterLineUpActive, out lblTwitterLineUpInactive));
+            redes.Children.Add(Pestana("Facebook", OnTapGestureRecognizerBtnFacebook, out GridFacebookLineUp, out lblFacebookLineUpActive, out lblFacebookLineUpInactive));
+            redes.Children.Add(Pestana("Instagram", OnTapGestureRecognizerBtnInstagram, out GridInstagramLineUp, out lblInstagramLineUpActive, out lblInstagramLineUpInactive));
+            redes.Children.Add(Pestana("Twitter", OnTapGestureRecognizerBtnTwitter, out GridTwitterLineUp, out lblTwitterLineUpActive, out lblTwitterLineUpInactive));
             GridFacebookLineUp.IsVisible = GridInstagramLineUp.IsVisible = GridTwitterLineUp.IsVisible = true;
             lblFacebookLineUpActive.IsVisible = true;
             lblFacebookLineUpInactive.IsVisible = false;
@@ -148,7 +148,7 @@ namespace sellevo
         /// <summary>
         /// Pestaña con su etiqueta activa, la inactiva y la marca de la pestaña elegida
         /// </summary>
-        Grid Dia(string texto, EventHandler tocar, out Grid marca, out Label activa, out Label inactiva)
+        Grid Pestana(string texto, EventHandler tocar, out Grid marca, out Label activa, out Label inactiva)
         {
             var pestana = new Grid();
             var tap = new TapGestureRecognizer();
