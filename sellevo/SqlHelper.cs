@@ -94,14 +94,14 @@ namespace sellevo
                 {
                     if (GetLineUpUpdate(item))
                     {
-                        var palns = GetLineUp(item.id_LineUp);
-                        palns.day = item.day;
-                        palns.show = item.show;
-                        palns.person = item.person;
-                        palns.details = item.details;
-                        palns.time = item.time;
-                        palns.line_no = item.line_no;
-                        database.Update(palns);
+                        var lineUp = GetLineUp(item.id_LineUp);
+                        lineUp.day = item.day;
+                        lineUp.show = item.show;
+                        lineUp.person = item.person;
+                        lineUp.details = item.details;
+                        lineUp.time = item.time;
+                        lineUp.line_no = item.line_no;
+                        database.Update(lineUp);
                     }
                     if (GetLineUpUpdateImage(item))
                     {
@@ -119,26 +119,25 @@ namespace sellevo
 
         public void UpdateImageLineUp(string URL, LineUpCloud item)
         {
-            var imageBytes = new WebClient();
-            imageBytes.DownloadDataCompleted += (s, e) =>
+            var webClient = new WebClient();
+            webClient.DownloadDataCompleted += (s, e) =>
             {
                 //sin la imagen nueva se queda la guardada
                 if (e.Error != null)
                 {
                     return;
                 }
-                var bytes = new byte[e.Result.Length];
-                bytes = e.Result;
+                var bytes = e.Result;
                 lock (locker)
                 {
-                    var palns = GetLineUp(item.id_LineUp);
-                    palns.img = bytes;
-                    palns.img_Uid = item.img_Uid;
-                    database.Update(palns);
+                    var lineUp = GetLineUp(item.id_LineUp);
+                    lineUp.img = bytes;
+                    lineUp.img_Uid = item.img_Uid;
+                    database.Update(lineUp);
                 }
             };
             var url = new Uri(URL);
-            imageBytes.DownloadDataAsync(url);
+            webClient.DownloadDataAsync(url);
         }
 
         public bool GetLineUpUpdateImage(LineUpCloud item)
@@ -219,30 +218,30 @@ namespace sellevo
 
         public void DownloadImage(string URL, LineUpCloud item)
         {
-                var imageBytes = new WebClient();
-                imageBytes.DownloadDataCompleted += (s, e) =>
+                var webClient = new WebClient();
+                webClient.DownloadDataCompleted += (s, e) =>
                 {
                     //sin la imagen se guarda el LineUp, y la imagen se pide de nuevo en la siguiente carga
                     var bytes = e.Error == null ? e.Result : null;
-                    var palns = new LineUp();
-                    palns.id_LineUp = item.id_LineUp;
-                    palns.id_proyecto = item.id_proyecto;
-                    palns.day = item.day;
-                    palns.show = item.show;
-                    palns.person = item.person;
-                    palns.details = item.details;
-                    palns.time = item.time;
-                    palns.line_no = item.line_no;
-                    palns.img = bytes;
-                    palns.status = item.status;
-                    palns.img_Uid = bytes == null ? null : item.img_Uid;
+                    var lineUp = new LineUp();
+                    lineUp.id_LineUp = item.id_LineUp;
+                    lineUp.id_proyecto = item.id_proyecto;
+                    lineUp.day = item.day;
+                    lineUp.show = item.show;
+                    lineUp.person = item.person;
+                    lineUp.details = item.details;
+                    lineUp.time = item.time;
+                    lineUp.line_no = item.line_no;
+                    lineUp.img = bytes;
+                    lineUp.status = item.status;
+                    lineUp.img_Uid = bytes == null ? null : item.img_Uid;
                     lock (locker)
                     {
-                        database.InsertOrReplace(palns);
+                        database.InsertOrReplace(lineUp);
                     }
                 };
                 var url = new Uri(URL);
-                imageBytes.DownloadDataAsync(url);
+                webClient.DownloadDataAsync(url);
         }
 
         public int DeleteDJ(int id)
@@ -350,8 +349,8 @@ namespace sellevo
 
         public void DownloadImageDJ(string URL, DJCloud item)
         {
-            var imageBytes = new WebClient();
-            imageBytes.DownloadDataCompleted += (s, e) =>
+            var webClient = new WebClient();
+            webClient.DownloadDataCompleted += (s, e) =>
             {
                 //sin la imagen se guarda el DJ, y la imagen se pide de nuevo en la siguiente carga
                 var bytes = e.Error == null ? e.Result : null;
@@ -372,21 +371,20 @@ namespace sellevo
                 }
             };
             var url = new Uri(URL);
-            imageBytes.DownloadDataAsync(url);
+            webClient.DownloadDataAsync(url);
         }
 
         public void UpdateImageDJ(string URL, DJCloud item)
         {
-            var imageBytes = new WebClient();
-            imageBytes.DownloadDataCompleted += (s, e) =>
+            var webClient = new WebClient();
+            webClient.DownloadDataCompleted += (s, e) =>
             {
                 //sin la imagen nueva se queda la guardada
                 if (e.Error != null)
                 {
                     return;
                 }
-                var bytes = new byte[e.Result.Length];
-                bytes = e.Result;
+                var bytes = e.Result;
                 lock (locker)
                 {
                     var dj = GetDJ(item.id_DJ);
@@ -396,7 +394,7 @@ namespace sellevo
                 }
             };
             var url = new Uri(URL);
-            imageBytes.DownloadDataAsync(url);
+            webClient.DownloadDataAsync(url);
         }
 
         public List<DJ> GetAllDJs()
