@@ -35,7 +35,7 @@ namespace sellevo
 
         async void OnTapGestureRecognizerTappedAbout(object sender, EventArgs args)
         {
-            LblAboutUs.Text = App.Database.GetAboutUs2();
+            LblAboutUs.Text = App.Database.GetAboutUsText();
 
 
             if (gridLineUp.IsVisible == true)

@@ -459,7 +459,7 @@ namespace sellevo
             }
         }
 
-        public string GetAboutUs2()
+        public string GetAboutUsText()
         {
             string result = "";
             lock (locker)

@@ -32,7 +32,7 @@ namespace sellevo.Tests
             Assert.Equal(Imagen("show2.png"), App.Database.GetLineUp(2).img);
             Assert.Equal(Imagen("dj1.png"), App.Database.GetDJ(1).img);
             Assert.Equal("http://127.0.0.1:8085/stream.wav", App.Database.GetUrlRadio());
-            Assert.StartsWith("Sellevo Radio:", App.Database.GetAboutUs2());
+            Assert.StartsWith("Sellevo Radio:", App.Database.GetAboutUsText());
             Assert.Equal("+15555550123", App.Database.GetWSNumber());
             Assert.Equal("Sellevo Radio", App.Database.GetShareInfoTitle());
 
@@ -40,7 +40,7 @@ namespace sellevo.Tests
             Lanzar(false);
             Thread.Sleep(500);
             Assert.Empty(App.Database.GetAllDJs());
-            Assert.StartsWith("Sellevo Radio:", App.Database.GetAboutUs2());
+            Assert.StartsWith("Sellevo Radio:", App.Database.GetAboutUsText());
         }
 
         [Fact]
@@ -124,9 +124,9 @@ namespace sellevo.Tests
 
             App.Database.InsertarAboutUs(new AboutUs { about_us = "uno", Uid = uid });
             App.Database.InsertarAboutUs(new AboutUs { about_us = "otro texto", Uid = uid });
-            Assert.Equal("uno", App.Database.GetAboutUs2());
+            Assert.Equal("uno", App.Database.GetAboutUsText());
             App.Database.InsertarAboutUs(new AboutUs { about_us = "dos", Uid = uid + "2" });
-            Assert.Equal("dos", App.Database.GetAboutUs2());
+            Assert.Equal("dos", App.Database.GetAboutUsText());
 
             App.Database.InsertarRedes(new Redes { tw_url = "https://twitter.com/uno", Uid = uid });
             App.Database.InsertarRedes(new Redes { tw_url = "https://twitter.com/otro", Uid = uid });
