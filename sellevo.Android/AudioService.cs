@@ -42,7 +42,7 @@ namespace sellevo.Droid
                 {
                     if (binder.GetMediaPlayerService().mediaControllerCompat.Metadata != null)
                     {
-                        if (binder.GetMediaPlayerService().mediaPlayer != null && binder.GetMediaPlayerService().MediaPlayerState == 3)
+                        if (binder.GetMediaPlayerService().mediaPlayer != null && binder.GetMediaPlayerService().MediaPlayerState == MediaPlayerService.StatePlaying)
                         {
                             App._Playing = true;
 

@@ -23,7 +23,7 @@ namespace sellevo.Droid.Services
         //Estados de la reproducción, como los de PlaybackStateCompat
         const int StateStopped = 1;
         const int StatePaused = 2;
-        const int StatePlaying = 3;
+        public const int StatePlaying = 3;
         const int StateBuffering = 6;
         const int StateError = 7;
 
