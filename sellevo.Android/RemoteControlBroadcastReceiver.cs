@@ -62,9 +62,9 @@ namespace sellevo.Droid
                     return;
             }
 
-            Intent pauseIntent = new Intent(context, typeof(Services.MediaPlayerService));
-            pauseIntent.SetAction(_action);
-            context.StartService(pauseIntent);
+            Intent serviceIntent = new Intent(context, typeof(Services.MediaPlayerService));
+            serviceIntent.SetAction(_action);
+            context.StartService(serviceIntent);
         }
     }
 
