@@ -516,10 +516,7 @@ namespace sellevo {
         }
 
         private async Task cargarimgSwhowdet(byte[] img) {
-            imgLineUpD.Source = ImageSource.FromStream(() => {
-                var stream = new MemoryStream(img);
-                return stream;
-            });
+            imgLineUpD.Source = ImageSource.FromStream(() => new MemoryStream(img));
         }
     }
 }
