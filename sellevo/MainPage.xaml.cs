@@ -142,7 +142,8 @@ namespace sellevo
       bool answer = await DisplayAlert("AVISO", "¿DESEA SALIR?", "SI", "NO");
       if (answer == true)
       {
-        System.Diagnostics.Process.GetCurrentProcess().CloseMainWindow();
+        DependencyService.Get<IAudio>().Stop(true);
+        DependencyService.Get<ICloseApplication>().SetCloseApplication();
       }
     }
 
