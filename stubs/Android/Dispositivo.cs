@@ -52,8 +52,9 @@ namespace Android
                 return;
             }
             var enlace = intent.Data.ToString();
-            var app = intent.Package ?? aplicaciones.Keys.FirstOrDefault(a => PaquetesInstalados.Contains(a) && enlace.StartsWith(aplicaciones[a]));
-            if (app != null && PaquetesInstalados.Contains(app))
+            // Con Package, solo esa aplicación, y solo si abre ese enlace.
+            var app = aplicaciones.Keys.FirstOrDefault(a => (intent.Package ?? a) == a && PaquetesInstalados.Contains(a) && enlace.StartsWith(aplicaciones[a]));
+            if (app != null)
                 Anotar(app + " abre " + enlace);
             else if (intent.Package == null && (intent.Data.Scheme == "http" || intent.Data.Scheme == "https"))
                 Anotar("navegador abre " + enlace);

@@ -56,8 +56,15 @@ namespace Android.Media
             });
         }
 
+        // Como en el teléfono, empezar antes de estar preparado es un error que llega por Error.
         public void Start()
         {
+            if (flujo == null)
+            {
+                Dispositivo.Anotar("reproductor: error, no está preparado");
+                Error?.Invoke(this, new ErrorEventArgs(MediaError.Unknown));
+                return;
+            }
             IsPlaying = true;
             Dispositivo.Anotar("reproductor: sonando " + fuente);
         }
