@@ -32,6 +32,8 @@ namespace sellevo.Droid.Services
         MediaSessionCompat mediaSessionCompat;
 
         public int MediaPlayerState { get; private set; }
+        //Si el reproductor terminó de prepararse y puede empezar
+        bool isPrepared;
 
         public event StatusChangedEventHandler StatusChanged;
         public event CoverReloadedEventHandler CoverReloaded;
@@ -94,7 +96,7 @@ namespace sellevo.Droid.Services
         /// </summary>
         public void Play()
         {
-            if (mediaPlayer != null && MediaPlayerState == StatePaused)
+            if (mediaPlayer != null && MediaPlayerState == StatePaused && isPrepared)
             {
                 mediaPlayer.Start();
                 UpdatePlaybackState(StatePlaying);
@@ -109,6 +111,7 @@ namespace sellevo.Droid.Services
                 mediaPlayer = new MediaPlayer();
                 mediaPlayer.Prepared += (sender, args) =>
                 {
+                    isPrepared = true;
                     if (MediaPlayerState == StateBuffering)
                     {
                         mediaPlayer.Start();
@@ -122,6 +125,7 @@ namespace sellevo.Droid.Services
             mediaSessionCompat.SetMetadata(new MediaMetadataCompat.Builder().PutString(MediaMetadataCompat.MetadataKeyTitle, url).Build());
             CoverReloaded?.Invoke(this, EventArgs.Empty);
 
+            isPrepared = false;
             mediaPlayer.Reset();
             mediaPlayer.SetDataSource(url);
             UpdatePlaybackState(StateBuffering);
@@ -142,6 +146,7 @@ namespace sellevo.Droid.Services
             if (mediaPlayer != null)
             {
                 mediaPlayer.Stop();
+                isPrepared = false;
             }
             UpdatePlaybackState(StateStopped);
         }

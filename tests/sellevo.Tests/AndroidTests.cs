@@ -1,4 +1,9 @@
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using Android;
 using Android.App;
 using Android.Content;
@@ -16,9 +21,9 @@ namespace sellevo.Tests
     public class AndroidTests
     {
         // Otro enlace de la emisora: lo que suena se detiene para que el próximo play lo abra.
-        static string Stream(string nombre)
+        static string Stream(string nombre, string servidor = null)
         {
-            var url = Servidor.Direccion + nombre;
+            var url = (servidor ?? Servidor.Direccion) + nombre;
             DependencyService.Get<IAudio>().Stop(true);
             Dispositivo.Sucesos.Clear();
             App.Database.InsertarLinkEmisora(new LinkEmisora { id_proyecto = "1", url_radio = url });
@@ -47,6 +52,28 @@ namespace sellevo.Tests
             Tocar(pagina, "lblPauseMenu");
             Esperar(() => Sucedio("reproductor: en pausa") && !App._Playing);
             Assert.NotNull(Pantalla.Buscar(pagina, "lblPlayMenu"));
+
+            // Pausa y play mientras el stream aún se prepara: suena cuando el servidor responde.
+            var lento = new TcpListener(IPAddress.Loopback, 0);
+            lento.Start();
+            url = Stream("stream.wav", "http://" + lento.LocalEndpoint + "/");
+            Tocar(pagina, "lblPlayMenu");
+            Tocar(pagina, "lblPauseMenu");
+            Tocar(pagina, "lblPlayMenu");
+            var wav = File.ReadAllBytes(Path.Combine(ServidorEmisora.Datos, "stream.wav"));
+            Task.Run(() =>
+            {
+                while (true)
+                    using (var cliente = lento.AcceptTcpClient())
+                    {
+                        var red = cliente.GetStream();
+                        red.Read(new byte[4096], 0, 4096);
+                        red.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + wav.Length + "\r\n\r\n"));
+                        red.Write(wav);
+                    }
+            });
+            Esperar(() => Sucedio("reproductor: sonando " + url) && App._Playing);
+            lento.Stop();
         }
 
         [Fact]
@@ -146,6 +173,12 @@ namespace sellevo.Tests
             Esperar(() => Sucedio("reproductor: en pausa"));
             Tecla(Keycode.MediaStop);
             Assert.Equal(new[] { "reproductor: sonando " + url, "reproductor: en pausa", "reproductor: detenido" }, Sucesos());
+
+            // Pausa y play después de detenerlo: el stream se abre de nuevo.
+            Dispositivo.Sucesos.Clear();
+            Tecla(Keycode.MediaPause);
+            Tecla(Keycode.MediaPlay);
+            Esperar(() => Sucedio("reproductor: sonando " + url));
         }
 
         [Fact]
