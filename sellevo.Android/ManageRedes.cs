@@ -27,7 +27,7 @@ namespace sellevo.Droid
                 }
                 catch (Exception ex)
                 {
-
+                    return false;
                 }
             }
             return true;
@@ -46,7 +46,7 @@ namespace sellevo.Droid
                 }
                 catch (Exception ex)
                 {
-
+                    Device.OpenUri(new Uri(App.Database.GetLinkInstagram()));
                 }
             }
             else

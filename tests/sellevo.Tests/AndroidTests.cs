@@ -158,6 +158,12 @@ namespace sellevo.Tests
                 "navegador abre https://www.instagram.com/r",
                 "navegador abre https://twitter.com/r"
             }, Sucesos());
+
+            // Un enlace que la app de Instagram no abre va al navegador.
+            App.Database.InsertarRedes(new Redes { ig_url = "https://example.org/r", Uid = System.Guid.NewGuid().ToString() });
+            pagina = Lanzar(false, "com.instagram.android");
+            Tocar(pagina, "lblInstagram");
+            Assert.Equal(new[] { "navegador abre https://example.org/r" }, Sucesos());
         }
 
         [Fact]
